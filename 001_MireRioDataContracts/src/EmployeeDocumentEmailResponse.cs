@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace MireRio.DataContracts
+{
+    /// <summary>
+    /// The email address returned by the server.
+    /// </summary>
+    [DataContract]
+    public class EmployeeDocumentEmailResponse : ResponseBase
+    {
+        [DataMember]
+        public string Email { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace MireRio.DataContracts
+{
+    [DataContract()]
+    public class EmployeeDocumentRequest : RequestBase
+    {
+        [DataMember(Name = "All")] public bool All { get; set; }
+        [DataMember(Name = "Filename")] public string Filename { get; set; }
+        [DataMember(Name = "ID")] public int? ID { get; set; }
+        /// <summary>
+        /// Not sent; it lets the XmlSerializer skip ID when ID is null.
+        /// </summary>
+        [XmlIgnore()] public bool IDSpecified { get { return ID != null && ID.HasValue; } }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace MireRio.DataContracts
+{
+    /// <summary>
+    /// Result holds only the ResponseBase fields.
+    /// </summary>
+    [DataContract]
+    public class SetEmployeePasswordResponse : ResponseBase
+    {
+    }
+}

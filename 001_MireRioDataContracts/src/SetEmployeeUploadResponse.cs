@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace MireRio.DataContracts
+{
+    [DataContract]
+    public class SetEmployeeUploadResponse : ResponseBase
+    {
+        public SetEmployeeUploadResponse()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace MireRio.DataContracts
+{
+    /// <summary>
+    /// Result holds only the ResponseBase fields.
+    /// </summary>
+    [DataContract]
+    public class SetMessengerNotificationResponse : ResponseBase
+    {
+       
+    }
+}
