@@ -10,6 +10,7 @@ using MireRio.DataContracts;
 using IxlaNix.RestModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 using Xamarin.Forms.Xaml;
 
 namespace IxlaNix

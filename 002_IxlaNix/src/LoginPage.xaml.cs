@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using MireRio.DataContracts;
 using IxlaNix.RestModels;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 using Xamarin.Forms.Xaml;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;

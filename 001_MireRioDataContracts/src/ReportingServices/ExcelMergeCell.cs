@@ -1,0 +1,9 @@
+using System;
+
+namespace MireRio.DataContracts.ReportingServices
+{
+    [Serializable]
+    public class ExcelMergeCell
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace MireRio.DataContracts
+{
+    [DataContract]
+    public class Shift
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace MireRio.DataContracts.StorageServices
+{
+    [Serializable]
+    public class FileObject
+    {
+    }
+}
