@@ -22,7 +22,7 @@ namespace IxlaNix
         public const string Login = "Employee";
         public const string Request = "R-TFPunchClock";
 
-        public static readonly string WebServiceRest = "clockwebservicesv2.example/service";
+        public static readonly string WebServiceRest = Environment.GetEnvironmentVariable("IXLANIX_SERVICE") ?? "clockwebservicesv2.example/service";
 
         public static readonly string DatabaseFolder = "Database";
         #endregion
