@@ -1,8 +1,11 @@
-// Stand-in for Plugin.Permissions (not served here): the device's permission state. A request the
-// person has not answered yet goes to Ask, the device's permission dialog; the answer is kept.
+// Stand-in for Plugin.Permissions (not served here): the device's permission state, kept in a file
+// in the data folder. A request the person has not answered yet goes to Ask, the device's
+// permission dialog; the answer is kept.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading.Tasks;
+using Newtonsoft.Json;
 using Plugin.Permissions.Abstractions;
 
 namespace Plugin.Permissions.Abstractions
@@ -38,19 +41,28 @@ namespace Plugin.Permissions
     {
         public static CrossPermissions Current { get; } = new CrossPermissions();
 
-        private readonly Dictionary<Permission, PermissionStatus> _status = new Dictionary<Permission, PermissionStatus>();
+        private readonly object _lock = new object();
+
+        private static string FilePath => Xamarin.Essentials.SecureStorage.DataFile("permissions.json");
 
         /// <summary>The device's permission dialog; without one, a request is refused.</summary>
         public Func<Permission, Task<bool>> Ask { get; set; }
 
         public void SetStatus(Permission permission, PermissionStatus status)
         {
-            lock (_status) _status[permission] = status;
+            lock (_lock)
+            {
+                var values = Xamarin.Essentials.SecureStorage.Read(FilePath);
+                values[permission.ToString()] = status.ToString();
+                File.WriteAllText(FilePath, JsonConvert.SerializeObject(values));
+            }
         }
 
         public PermissionStatus GetStatus(Permission permission)
         {
-            lock (_status) return _status.TryGetValue(permission, out var s) ? s : PermissionStatus.Unknown;
+            lock (_lock)
+                return Xamarin.Essentials.SecureStorage.Read(FilePath).TryGetValue(permission.ToString(), out var s)
+                    ? (PermissionStatus)Enum.Parse(typeof(PermissionStatus), s) : PermissionStatus.Unknown;
         }
 
         public Task<PermissionStatus> CheckPermissionStatusAsync<T>() where T : BasePermission, new()

@@ -13,24 +13,24 @@ namespace Xamarin.Essentials
     {
         private static readonly object _lock = new object();
 
-        private static string FilePath
+        /// <summary>A file in the app's data folder, the device's own storage.</summary>
+        internal static string DataFile(string name)
         {
-            get
-            {
-                var folder = Environment.GetEnvironmentVariable("IXLANIX_DATA");
-                if (string.IsNullOrEmpty(folder))
-                    folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                Directory.CreateDirectory(folder);
-                return Path.Combine(folder, "securestorage.json");
-            }
+            var folder = Environment.GetEnvironmentVariable("IXLANIX_DATA");
+            if (string.IsNullOrEmpty(folder))
+                folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, name);
         }
 
-        private static Dictionary<string, string> Read(string path)
+        internal static Dictionary<string, string> Read(string path)
         {
             return File.Exists(path)
                 ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(path)) ?? new Dictionary<string, string>()
                 : new Dictionary<string, string>();
         }
+
+        private static string FilePath => DataFile("securestorage.json");
 
         public static Task<string> GetAsync(string key)
         {
