@@ -1,0 +1,107 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+
+namespace IxlaNix.Tests
+{
+    /// <summary>
+    /// The program as a person uses it: the console host (started the way stubs/run.sh starts it,
+    /// against the stand-in servers run.sh started) with a phone data folder of its own.
+    /// </summary>
+    public sealed class HostSession : IDisposable
+    {
+        private readonly Process _process;
+        private readonly StringBuilder _output = new StringBuilder();
+        private int _mark;
+
+        public string DataFolder { get; } = Path.Combine(Path.GetTempPath(), "ixlanix-phone-" + Guid.NewGuid().ToString("N"));
+
+        public HostSession(string service = null, string position = "51.5,-0.12")
+        {
+            var host = Environment.GetEnvironmentVariable("IXLANIX_HOST")
+                ?? throw new InvalidOperationException("IXLANIX_HOST is unset: run the tests with bash stubs/run.sh test");
+            var start = new ProcessStartInfo("dotnet", host)
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false
+            };
+            start.Environment["IXLANIX_DATA"] = DataFolder;
+            start.Environment["IXLANIX_POSITION"] = position;
+            if (service != null) start.Environment["IXLANIX_SERVICE"] = service;
+            _process = Process.Start(start);
+            _process.OutputDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            _process.ErrorDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            _process.BeginOutputReadLine();
+            _process.BeginErrorReadLine();
+        }
+
+        public void Send(params string[] lines)
+        {
+            foreach (var line in lines) _process.StandardInput.WriteLine(line);
+        }
+
+        /// <summary>Waits until the output since the last match holds text; returns that output.</summary>
+        public string WaitFor(string text, int seconds = 40)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            while (true)
+            {
+                lock (_output)
+                {
+                    var fresh = _output.ToString(_mark, _output.Length - _mark);
+                    var at = fresh.IndexOf(text, StringComparison.Ordinal);
+                    if (at >= 0)
+                    {
+                        _mark += at + text.Length;
+                        return fresh.Substring(0, at + text.Length);
+                    }
+                    if (DateTime.Now > until)
+                        throw new TimeoutException("\"" + text + "\" did not show; the host printed:\n" + fresh);
+                }
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>Sends show until the screen holds text.</summary>
+        public string ShowUntil(string text, int seconds = 60)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            while (true)
+            {
+                Send("show");
+                WaitFor("> show", 20);
+                WaitFor("==================================================", 20);
+                var screen = WaitFor("==================================================", 20);
+                if (screen.Contains(text)) return screen;
+                if (DateTime.Now > until) throw new TimeoutException("\"" + text + "\" never showed; last screen:\n" + screen);
+                Thread.Sleep(1000);
+            }
+        }
+
+        /// <summary>Signs in with username and password from the menu, camera and location allowed.</summary>
+        public void SignIn(string subdomain, string username, string password)
+        {
+            WaitFor("[button Continue]");
+            Send("permission camera allow", "permission location allow", "tap Continue");
+            WaitFor("[entry txtSubdomain");
+            Send("type txtSubdomain " + subdomain, "tap Next");
+            WaitFor("[entry txtUsername");
+            Send("type txtUsername " + username, "type txtPassword " + password, "tap Next");
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Send("quit");
+                if (!_process.WaitForExit(5000)) _process.Kill(true);
+            }
+            catch (Exception) { }
+            try { Directory.Delete(DataFolder, true); } catch (Exception) { }
+        }
+    }
+}
