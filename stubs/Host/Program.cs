@@ -253,7 +253,7 @@ namespace IxlaNix.Host
             {
                 var rows = 0;
                 foreach (var list in Screen.Elements().OfType<ListView>())
-                    foreach (var row in Screen.Rows(list).Where(r => r.Item != null))
+                    foreach (var row in Screen.Rows(list).Where(r => r.Item != null && r.Enabled))
                         if (++rows == number)
                         {
                             if (row.Group >= 0) list.NotifyRowTapped(row.Group, row.Index, null);

@@ -131,6 +131,11 @@ namespace IxlaNix.Host
                             text.AppendLine("  -- " + row.Text + " --");
                             continue;
                         }
+                        if (!row.Enabled)
+                        {
+                            text.AppendLine("   -  " + row.Text);
+                            continue;
+                        }
                         rows++;
                         text.AppendFormat("  {0}{1}. {2}", Equals(row.Item, list.SelectedItem) ? "*" : " ", rows, row.Text).AppendLine();
                     }
@@ -148,6 +153,7 @@ namespace IxlaNix.Host
             public int Group = -1;
             public int Index;
             public string Text;
+            public bool Enabled = true;
         }
 
         /// <summary>A list's rows (and group headers, with no item) as its item template shows them.</summary>
@@ -164,7 +170,7 @@ namespace IxlaNix.Host
                     rows.Add(new Row { Text = key?.ToString() });
                     var i = 0;
                     foreach (var item in (IEnumerable)group)
-                        rows.Add(new Row { Item = item, Group = g, Index = i++, Text = CellText(list, item) });
+                        rows.Add(Fill(new Row { Item = item, Group = g, Index = i++ }, list));
                     g++;
                 }
             }
@@ -172,19 +178,26 @@ namespace IxlaNix.Host
             {
                 var i = 0;
                 foreach (var item in list.ItemsSource)
-                    rows.Add(new Row { Item = item, Index = i++, Text = CellText(list, item) });
+                    rows.Add(Fill(new Row { Item = item, Index = i++ }, list));
             }
             return rows;
         }
 
-        static string CellText(ListView list, object item)
+        /// <summary>The row's text and whether it can be tapped, from a cell of the list's template.</summary>
+        static Row Fill(Row row, ListView list)
         {
-            var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
-            if (!(template?.CreateContent() is ViewCell cell)) return item.ToString();
-            cell.BindingContext = item;
+            var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(row.Item, list) : list.ItemTemplate;
+            if (!(template?.CreateContent() is ViewCell cell))
+            {
+                row.Text = row.Item.ToString();
+                return row;
+            }
+            cell.BindingContext = row.Item;
             var parts = new List<string>();
             Collect(cell.View, parts);
-            return string.Join("   ", parts);
+            row.Text = string.Join("   ", parts);
+            row.Enabled = cell.IsEnabled;
+            return row;
         }
 
         static void Collect(Element element, List<string> parts)
