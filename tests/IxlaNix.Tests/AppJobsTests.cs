@@ -301,7 +301,7 @@ namespace IxlaNix.Tests
             using (var host = new HostSession())
             {
                 host.WaitFor("[button Continue]");
-                host.Send("tap Continue");
+                host.Send("permission location allow", "tap Continue");
                 host.WaitFor("[entry txtSubdomain");
                 host.Send("type txtSubdomain ssoco", "tap Next");
                 Assert.Contains("Username: alice", host.ShowUntil("[button Punch]"));
