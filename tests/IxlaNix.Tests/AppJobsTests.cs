@@ -145,6 +145,31 @@ namespace IxlaNix.Tests
         }
 
         [Fact]
+        public void CostingOlderThanSixteenHoursIsFetchedAgain()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "ixlanix-phone-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                using (var host = new HostSession(dataFolder: folder))
+                    SignInAsJaneWithCosting(host);
+                var path = Path.Combine(folder, Constants.DatabaseFolder, "ClockDBSQLite.db3");
+                using (var database = new SQLite.SQLiteConnection(path, false))
+                    database.Execute("update JobMatrixDatabaseHeaderItem set LastUpdated = ?", DateTime.Now.AddHours(-17));
+                using (var host = new HostSession(dataFolder: folder))
+                {
+                    host.WaitFor("[toast top: Costing information older than 16 hours]");
+                    host.WaitFor("[toast top: Successfully updated costing information]");
+                }
+                using (var database = new SQLite.SQLiteConnection(path, false))
+                    Assert.True(database.Table<JobMatrixDatabaseHeaderItem>().Single().LastUpdated > DateTime.Now.AddMinutes(-5));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void HelpPopupOpensAndClosesFromItsImage()
         {
             using (var host = new HostSession())

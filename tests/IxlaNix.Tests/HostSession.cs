@@ -16,10 +16,15 @@ namespace IxlaNix.Tests
         private readonly StringBuilder _output = new StringBuilder();
         private int _mark;
 
-        public string DataFolder { get; } = Path.Combine(Path.GetTempPath(), "ixlanix-phone-" + Guid.NewGuid().ToString("N"));
+        public string DataFolder { get; }
 
-        public HostSession(string service = null, string position = "51.5,-0.12")
+        private readonly bool _keepData;
+
+        /// <summary>A phone with a new data folder, or with the given one (kept afterwards).</summary>
+        public HostSession(string service = null, string position = "51.5,-0.12", string dataFolder = null)
         {
+            _keepData = dataFolder != null;
+            DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "ixlanix-phone-" + Guid.NewGuid().ToString("N"));
             var host = Environment.GetEnvironmentVariable("IXLANIX_HOST")
                 ?? throw new InvalidOperationException("IXLANIX_HOST is unset: run the tests with bash stubs/run.sh test");
             var start = new ProcessStartInfo("dotnet", host)
@@ -101,7 +106,8 @@ namespace IxlaNix.Tests
                 if (!_process.WaitForExit(5000)) _process.Kill(true);
             }
             catch (Exception) { }
-            try { Directory.Delete(DataFolder, true); } catch (Exception) { }
+            if (!_keepData)
+                try { Directory.Delete(DataFolder, true); } catch (Exception) { }
         }
     }
 }
