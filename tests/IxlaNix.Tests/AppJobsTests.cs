@@ -325,10 +325,7 @@ namespace IxlaNix.Tests
         {
             using (var host = new HostSession())
             {
-                host.WaitFor("[button Continue]");
-                host.Send("permission location allow", "tap Continue");
-                host.WaitFor("[entry txtSubdomain");
-                host.Send("type txtSubdomain ssoco", "tap Next");
+                host.EnterSubdomain("ssoco");
                 Assert.Contains("Username: alice", host.ShowUntil("[button Punch]"));
                 host.Send("tap Account");
                 host.ShowUntil("[button Logout]");
@@ -342,10 +339,7 @@ namespace IxlaNix.Tests
         {
             using (var host = new HostSession())
             {
-                host.WaitFor("[button Continue]");
-                host.Send("tap Continue");
-                host.WaitFor("[entry txtSubdomain");
-                host.Send("type txtSubdomain ssonew", "tap Next");
+                host.EnterSubdomain("ssonew");
                 host.WaitFor("Invalid credentials for: ");
                 host.WaitFor("alice");
             }

@@ -90,12 +90,18 @@ namespace IxlaNix.Tests
         /// <summary>Signs in with username and password from the menu, camera and location allowed.</summary>
         public void SignIn(string subdomain, string username, string password)
         {
+            EnterSubdomain(subdomain);
+            WaitFor("[entry txtUsername");
+            Send("type txtUsername " + username, "type txtPassword " + password, "tap Next");
+        }
+
+        /// <summary>From the menu, camera and location allowed: Continue, the subdomain, Next.</summary>
+        public void EnterSubdomain(string subdomain)
+        {
             WaitFor("[button Continue]");
             Send("permission camera allow", "permission location allow", "tap Continue");
             WaitFor("[entry txtSubdomain");
             Send("type txtSubdomain " + subdomain, "tap Next");
-            WaitFor("[entry txtUsername");
-            Send("type txtUsername " + username, "type txtPassword " + password, "tap Next");
         }
 
         public void Dispose()
