@@ -62,8 +62,7 @@ namespace IxlaNix
                 var resp = await new RestService().ExecuteAsync(postModel, "GetJobMatrixList");
 
                 // Without a successful log, nothing is written and the stored matrix stays as it
-                // was. A missing Level1 to Level4 object throws when its Name is read, and the
-                // catch turns that into false.
+                // was. A level the server does not set up is left without a name.
                 if (resp.GetJobMatrixListResult != null && resp.GetJobMatrixListResult.Log != null &&
                     resp.GetJobMatrixListResult.Log.Success)
                 {
@@ -76,10 +75,10 @@ namespace IxlaNix
                         Level2List = resp.GetJobMatrixListResult.Level2?.List,
                         Level3List = resp.GetJobMatrixListResult.Level3?.List,
                         Level4List = resp.GetJobMatrixListResult.Level4?.List,
-                        Level1Name = resp.GetJobMatrixListResult.Level1.Name, 
-                        Level2Name = resp.GetJobMatrixListResult.Level2.Name,
-                        Level3Name = resp.GetJobMatrixListResult.Level3.Name, 
-                        Level4Name = resp.GetJobMatrixListResult.Level4.Name,
+                        Level1Name = resp.GetJobMatrixListResult.Level1?.Name, 
+                        Level2Name = resp.GetJobMatrixListResult.Level2?.Name,
+                        Level3Name = resp.GetJobMatrixListResult.Level3?.Name, 
+                        Level4Name = resp.GetJobMatrixListResult.Level4?.Name,
                         Quantity1Name = resp.GetJobMatrixListResult.Quantity1?.Name, 
                         Quantity2Name = resp.GetJobMatrixListResult.Quantity2?.Name, 
                         Quantity3Name = resp.GetJobMatrixListResult.Quantity3?.Name, 

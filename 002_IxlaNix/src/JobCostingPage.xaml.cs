@@ -50,8 +50,8 @@ namespace IxlaNix
 
         /// <summary>
         /// Runs again each time the page reappears, for example when returning from
-        /// JobCostingExtraPage. The walk restarts at level 1 with no parent code, but the punch's
-        /// level fields are not cleared here.
+        /// JobCostingExtraPage. The walk restarts at level 1 with no parent code and the punch's
+        /// level fields cleared, so no code from an earlier walk is saved with it.
         /// </summary>
         protected override async void OnAppearing()
         {
@@ -62,6 +62,7 @@ namespace IxlaNix
                 await UpdateHeader();
                 _currentLevel = 1;
                 _currentCode = null;
+                ResetClockitemSelectedCodes();
                 listViewSelectedCodes.IsVisible = false;
                 listViewPreviousSelectedCodes.IsVisible = false;
 
