@@ -282,13 +282,15 @@ namespace IxlaNix
                 {
                     var saved = await App.Database.SaveItemAsync(clockDatabaseItem);
                     // Exactly one row written counts as success; any other count shows the save
-                    // error but still carries on to the success message.
+                    // error and no success message.
                     if (saved != 1)
                     {
+                        DialogService.HideLoading();
                         Device.BeginInvokeOnMainThread(() =>
                         {
                             DisplayAlert(Strings.Alert, Strings.ErrorSavingDatabase, Strings.OK);
                         });
+                        return;
                     }
 
                     // The counts are refreshed so the new pending clocking appears on the
@@ -356,8 +358,12 @@ namespace IxlaNix
         {
             var status = await CrossPermissions.Current.CheckPermissionStatusAsync<CameraPermission>();
             
-            // Only an already granted camera permission allows scanning; permission is checked
-            // here, not requested, and the user is sent to Settings instead.
+            // A camera permission not granted yet is requested; only when the phone refuses it is
+            // the user sent to Settings.
+            if (status != PermissionStatus.Granted)
+            {
+                status = await CrossPermissions.Current.RequestPermissionAsync<CameraPermission>();
+            }
             if (status != PermissionStatus.Granted)
             {
                 await DisplayAlert("Camera", "Camera access is required - please enable in Settings", "OK");

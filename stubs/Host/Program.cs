@@ -155,7 +155,7 @@ namespace IxlaNix.Host
             "back                         the back button",
             "answer BUTTON                answer the open alert",
             "scan TEXT                    hold a QR code holding TEXT to the camera",
-            "permission camera|location allow|deny   change a permission in the phone's settings",
+            "permission camera|location allow|deny|reset   change a permission in the phone's settings",
             "watch punch [ID]             the watch asks for a punch (with a previous punch's codes)",
             "sleep / resume               send the app to the background / bring it back",
             "quit",
@@ -226,8 +226,9 @@ namespace IxlaNix.Host
                     {
                         var parts = rest.ToLowerInvariant().Split(' ');
                         var permission = parts[0] == "camera" ? Permission.Camera : parts[0] == "location" ? Permission.Location : Permission.Unknown;
-                        if (permission == Permission.Unknown || parts.Length < 2) { Say("permission camera|location allow|deny"); break; }
-                        CrossPermissions.Current.SetStatus(permission, parts[1] == "allow" ? PermissionStatus.Granted : PermissionStatus.Denied);
+                        if (permission == Permission.Unknown || parts.Length < 2) { Say("permission camera|location allow|deny|reset"); break; }
+                        CrossPermissions.Current.SetStatus(permission, parts[1] == "allow" ? PermissionStatus.Granted
+                            : parts[1] == "reset" ? PermissionStatus.Unknown : PermissionStatus.Denied);
                         break;
                     }
                 case "watch":
