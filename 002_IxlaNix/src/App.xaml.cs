@@ -89,19 +89,24 @@ namespace IxlaNix
             if ((DateTime.Now - _lastSync).TotalMilliseconds < _clockTimerInterval) return;
 
             // The running flag stops a second timer tick from overlapping a sync that is still in
-            // progress. Timer events can fire again before the awaited work below finishes.
+            // progress. Timer events can fire again before the awaited work below finishes, so it
+            // is set before the first await.
             if (_isTimerEventHandlerRunning) return;
+            _isTimerEventHandlerRunning = true;
 
             var security = await AccountService.RetrieveCredentials();
 
-            if (!security.IsAuthenticated || !security.IsSetupComplete) return;
+            if (!security.IsAuthenticated || !security.IsSetupComplete)
+            {
+                _isTimerEventHandlerRunning = false;
+                return;
+            }
 
             try
             {
-                // The timer is stopped for the whole sync, and the finally block always restarts
-                // it. This holds even if any step throws.
+                // The timer is stopped for the whole sync, and the finally block restarts it
+                // unless the app went to sleep meanwhile. This holds even if any step throws.
                 StopTimer();
-                _isTimerEventHandlerRunning = true;                
 
                 await Task.Run(async () =>
                 {
@@ -124,10 +129,14 @@ namespace IxlaNix
             finally
             {   
                 // _lastSync is set when the handler finishes, so the next sync starts at least
-                // 5000 ms after the previous one ended.
+                // 5000 ms after the previous one ended. OnSleep clears the running flag and stops
+                // the timer; OnResume starts it again.
                 _lastSync = DateTime.Now;
-                _isTimerEventHandlerRunning = false;
-                StartTimer();
+                if (_isTimerEventHandlerRunning)
+                {
+                    _isTimerEventHandlerRunning = false;
+                    StartTimer();
+                }
             }
         }
 

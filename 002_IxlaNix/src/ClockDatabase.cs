@@ -349,7 +349,7 @@ namespace IxlaNix
             queryBuilder.AppendFormat("FROM  [ClockDatabaseItem] x ");
             // The join tests only this level's code. The WHERE clause already drops clock-ins with
             // a null code at this level.
-            queryBuilder.AppendFormat("INNER JOIN [JobMatrixDatabaseItem] m1 on coalesce(x.[Level{1}Code],'') = coalesce(m1.Level{1}Code,'') and date('{0:yyyy-MM-dd}') between m1.[StartDate] and m1.[TerminatedDate] ", 
+            queryBuilder.AppendFormat("INNER JOIN [JobMatrixDatabaseItem] m1 on coalesce(x.[Level{1}Code],'') = coalesce(m1.Level{1}Code,'') and date('{0:yyyy-MM-dd}') between date(m1.[StartDate]) and date(m1.[TerminatedDate]) ", 
                 DateTime.Now.Date, level);
             queryBuilder.Append("WHERE x.[EmployeeCode]=? ");
             args.Add(employeeCode ?? string.Empty);
@@ -394,7 +394,7 @@ namespace IxlaNix
             var queryBuilder = new StringBuilder();
             queryBuilder.AppendFormat("SELECT x.ID, x.[Level1Code], x.[Level2Code], x.[Level3Code], x.[Level4Code] ");
             queryBuilder.AppendFormat("FROM  [ClockDatabaseItem] x ");
-            queryBuilder.AppendFormat("INNER JOIN [JobMatrixDatabaseItem] m1 on coalesce(x.[Level{1}Code],'') = coalesce(m1.Level{1}Code,'') and date('{0:yyyy-MM-dd}') between m1.[StartDate] and m1.[TerminatedDate] ",
+            queryBuilder.AppendFormat("INNER JOIN [JobMatrixDatabaseItem] m1 on coalesce(x.[Level{1}Code],'') = coalesce(m1.Level{1}Code,'') and date('{0:yyyy-MM-dd}') between date(m1.[StartDate]) and date(m1.[TerminatedDate]) ",
                 DateTime.Now.Date, level);
             queryBuilder.AppendFormat("WHERE x.[SyncComplete]=1 ");
             queryBuilder.AppendFormat("AND   x.[Level{0}Code] is not null ",

@@ -23,8 +23,10 @@ namespace IxlaNix
             // Handle when user selects an item
             listView.ItemSelected += async (sender, e) =>
             {
-                // The cast yields null if the selected item is not a ClockDatabaseItem.
+                // The cast yields null if the selected item is not a ClockDatabaseItem, or when the
+                // selection is cleared; then there is no log to open.
                 var selectedCodeListItem = e.SelectedItem as ClockDatabaseItem;
+                if (selectedCodeListItem == null) return;
                 await Navigation.PushAsync(new ClockLogPage(selectedCodeListItem));
             };
         }

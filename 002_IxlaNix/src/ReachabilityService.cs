@@ -24,18 +24,21 @@ namespace IxlaNix
 
             try
             {
-                var client = new HttpClient(new HttpClientHandler());
-                client.DefaultRequestHeaders.UserAgent.Add(ProductInfoHeaderValue.Parse("check"));
-                // A 3-second timeout keeps the check short when the network is poor.
-                client.Timeout = new TimeSpan(0, 0, 3);
-                // HEAD fetches only the headers, not the body. A malformed hostname throws here
-                // and reports offline.
-                var request = new HttpRequestMessage(HttpMethod.Head, new Uri(hostname));
-                var response = await client.SendAsync(request);
-
-                if ((response != null) && (response.IsSuccessStatusCode))
+                using (var client = new HttpClient(new HttpClientHandler()))
                 {
-                    online = true;
+                    client.DefaultRequestHeaders.UserAgent.Add(ProductInfoHeaderValue.Parse("check"));
+                    // A 3-second timeout keeps the check short when the network is poor.
+                    client.Timeout = new TimeSpan(0, 0, 3);
+                    // HEAD fetches only the headers, not the body. A malformed hostname throws here
+                    // and reports offline.
+                    using (var request = new HttpRequestMessage(HttpMethod.Head, new Uri(hostname)))
+                    using (var response = await client.SendAsync(request))
+                    {
+                        if ((response != null) && (response.IsSuccessStatusCode))
+                        {
+                            online = true;
+                        }
+                    }
                 }
             }
             catch

@@ -219,7 +219,9 @@ namespace IxlaNix
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            // Stops analysis while hidden so that no scan result is handled off-screen.
+            // Stops the camera while hidden so that no scan result is handled off-screen;
+            // OnAppearing starts it again.
+            zxing.IsScanning = false;
             zxing.IsAnalyzing = false;
             _allowScanning = false;
         }
