@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds everything, makes a certificate for localhost that only the app's processes trust,
-# starts the stand-ins (clock web service, sign-in server), then runs the host (start) or the
-# tests (test), and stops the stand-ins again.
+# starts the stand-ins (clock web service, and for start the sign-in server, which the tests start
+# and stop themselves), then runs the host (start) or the tests (test), and stops them again.
 #   bash stubs/run.sh start    the app in the console host
 #   bash stubs/run.sh test     the tests
 set -euo pipefail
@@ -34,12 +34,15 @@ CLOCKSERVICE_DATA=${CLOCKSERVICE_DATA:-$state/service} \
 CLOCKSERVICE_SIGNIN_AUTHORITY=http://localhost:$signin_port \
   dotnet stubs/ClockService/bin/Debug/net10.0/ClockService.dll &
 pids+=($!)
-SIGNIN_PORT=$signin_port node stubs/SignIn/server.js &
-pids+=($!)
+export SIGNIN_PORT=$signin_port
+if [ "$mode" = start ]; then
+  node stubs/SignIn/server.js &
+  pids+=($!)
+fi
 
 for _ in $(seq 1 60); do
   curl -sf --cacert "$cert" -X POST -d '{}' "https://localhost:$port/service/Online" >/dev/null \
-    && curl -sf "http://localhost:$signin_port/.well-known/openid-configuration" >/dev/null && break
+    && { [ "$mode" != start ] || curl -sf "http://localhost:$signin_port/.well-known/openid-configuration" >/dev/null; } && break
   sleep 0.5
 done
 
@@ -51,6 +54,7 @@ case $mode in
     ;;
   test)
     export IXLANIX_HOST=$PWD/stubs/Host/bin/Debug/net10.0/IxlaNix.Host.dll
+    export SIGNIN_SERVER=$PWD/stubs/SignIn/server.js
     export CLOCKSERVICE_DATA=${CLOCKSERVICE_DATA:-$state/service}
     dotnet test tests/IxlaNix.Tests/IxlaNix.Tests.csproj -nologo --no-build
     ;;

@@ -18,6 +18,11 @@ namespace IxlaNix
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LoginPage : ContentPage
     {
+        /// <summary>
+        /// The identity token of the last SSO sign-in, sent to the backend as the proof of it.
+        /// </summary>
+        private string _ssoIdentityToken;
+
         public LoginPage()
         {
             InitializeComponent();
@@ -90,6 +95,7 @@ namespace IxlaNix
                 return null;
             }
 
+            _ssoIdentityToken = loginResult.IdentityToken;
             return  loginResult.User.Claims
                 .FirstOrDefault(c => c.Type.Equals(claimType, StringComparison.CurrentCultureIgnoreCase))?.Value;
         }
@@ -165,6 +171,12 @@ namespace IxlaNix
 
                     DialogService.HideLoading();
 
+                    if (response.ExceptionThrown == true)
+                    {
+                        Device.BeginInvokeOnMainThread(() => DisplayAlert(Strings.Alert, response.Message, Strings.OK));
+                        return;
+                    }
+
                     var foundMessage = response.GetAuthenticationResult.Log.Messages.FirstOrDefault(c => c.Description.IndexOf("Cannot locate this database") != -1);
                     if (foundMessage != null)
                     {
@@ -222,7 +234,8 @@ namespace IxlaNix
                 Username = loginViewModel.Username.TrimEnd(),
                 Password = loginViewModel.Password.TrimEnd(),
                 Login = "Employee",
-                IsSSO = isSSO
+                IsSSO = isSSO,
+                PasswordToken = isSSO ? _ssoIdentityToken : null
             };
 
             var postData = new PostData()
@@ -391,10 +404,17 @@ namespace IxlaNix
             securityLocal.Password = securityLocal.PasswordToken = string.Empty;
             await AccountService.SaveCredentials(securityLocal);
 
-            var loginSkinSetting = await GetSSOLoginSkinSetting(securityLocal.Subdomain);
-            if(loginSkinSetting != null)
+            try
             {
-                await SSO_Logout(loginSkinSetting);
+                var loginSkinSetting = await GetSSOLoginSkinSetting(securityLocal.Subdomain);
+                if(loginSkinSetting != null)
+                {
+                    await SSO_Logout(loginSkinSetting);
+                }
+            }
+            catch (Exception ex)
+            {
+                Device.BeginInvokeOnMainThread(() => DisplayAlert(Strings.Alert, ex.Message, Strings.OK));
             }
 
             await Navigation.PopToRootAsync();

@@ -4,7 +4,12 @@
 // written to clocks.jsonl in the data folder (CLOCKSERVICE_DATA) and printed.
 // Settings: CLOCKSERVICE_SIGNIN_AUTHORITY, the sign-in server an SSO company's LoginSkinSetting
 // points at. Certificate and port come from ASP.NET's own settings (Kestrel, ASPNETCORE_URLS).
+// An SSO sign-in is accepted on the identity token from that server alone.
 using MireRio.DataContracts;
+using Microsoft.IdentityModel.JsonWebTokens;
+using Microsoft.IdentityModel.Protocols;
+using Microsoft.IdentityModel.Protocols.OpenIdConnect;
+using Microsoft.IdentityModel.Tokens;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -39,15 +44,12 @@ app.MapPost("/service/{method}", async (string method, HttpRequest request) =>
             Answer("OnlineResult", true);
             break;
         case "GetAuthentication":
-            Answer("GetAuthenticationResult", Authenticate(envelope.postData));
+            Answer("GetAuthenticationResult", await Authenticate(envelope.postData));
             break;
         case "GetSSOLoginSkinSetting":
             {
                 companies.TryGetValue(envelope.subdomain?.Trim() ?? string.Empty, out var company);
-                var sso = company?.Sso;
-                if (sso != null)
-                    sso.Authority = Environment.GetEnvironmentVariable("CLOCKSERVICE_SIGNIN_AUTHORITY") ?? sso.Authority;
-                Answer("GetSSOLoginSkinSettingResult", sso);
+                Answer("GetSSOLoginSkinSettingResult", company?.SignIn());
                 break;
             }
         case "GetClockSettings":
@@ -122,7 +124,7 @@ app.MapPost("/service/{method}", async (string method, HttpRequest request) =>
 
 app.Run();
 
-AuthenticationResponse Authenticate(PostData postData)
+async Task<AuthenticationResponse> Authenticate(PostData postData)
 {
     var result = new AuthenticationResponse();
     var credentials = postData?.TFCredentials;
@@ -137,7 +139,7 @@ AuthenticationResponse Authenticate(PostData postData)
         return result;
     }
     var employee = company.Find(credentials.Username);
-    var signedIn = employee != null && (credentials.IsSSO ? company.Sso != null : employee.Password == credentials.Password);
+    var signedIn = employee != null && (credentials.IsSSO ? await SignedInBySso(company.SignIn(), credentials) : employee.Password == credentials.Password);
     if (!signedIn)
     {
         result.Log.Messages.Add(new Message { Level = "Error", Description = "Invalid username or password" });
@@ -153,6 +155,33 @@ AuthenticationResponse Authenticate(PostData postData)
     result.SessionInfo = new SessionInfo { ID = Guid.NewGuid().ToString("N") };
     result.Log.Success = true;
     return result;
+}
+
+// True when the credentials carry an identity token that the company's sign-in server signed and
+// issued to the company's client, naming the user in the company's claim (preferred_username).
+async Task<bool> SignedInBySso(LoginSkinSetting sso, MireRioCredentials credentials)
+{
+    if (sso == null || string.IsNullOrEmpty(credentials.PasswordToken))
+        return false;
+    try
+    {
+        var configuration = await OpenIdConnectConfigurationRetriever.GetAsync(
+            sso.Authority.TrimEnd('/') + "/.well-known/openid-configuration",
+            new HttpDocumentRetriever { RequireHttps = !sso.Authority.StartsWith("http://localhost") }, CancellationToken.None);
+        var result = await new JsonWebTokenHandler().ValidateTokenAsync(credentials.PasswordToken, new TokenValidationParameters
+        {
+            ValidIssuer = configuration.Issuer,
+            ValidAudience = sso.ClientID,
+            IssuerSigningKeys = configuration.SigningKeys
+        });
+        var claimType = string.IsNullOrEmpty(sso.ClaimType) ? "preferred_username" : sso.ClaimType;
+        return result.IsValid && result.Claims.TryGetValue(claimType, out var name)
+            && string.Equals(name?.ToString(), credentials.Username?.Trim(), StringComparison.OrdinalIgnoreCase);
+    }
+    catch (Exception)
+    {
+        return false;
+    }
 }
 
 // The company of signed-in credentials (password or an issued token), else null with a message.
@@ -183,6 +212,14 @@ class Company
     public ClockSettingsResponse ClockSettings { get; set; } = new();
     public JobMatrixResponse JobMatrix { get; set; }
     public LoginSkinSetting Sso { get; set; }
+
+    /// <summary>The company's sign-in setting, pointed at CLOCKSERVICE_SIGNIN_AUTHORITY where that is set.</summary>
+    public LoginSkinSetting SignIn()
+    {
+        if (Sso != null)
+            Sso.Authority = Environment.GetEnvironmentVariable("CLOCKSERVICE_SIGNIN_AUTHORITY") ?? Sso.Authority;
+        return Sso;
+    }
 
     public EmployeeLogin Find(string username) =>
         Employees.FirstOrDefault(e => string.Equals(e.Username, username?.Trim(), StringComparison.OrdinalIgnoreCase));

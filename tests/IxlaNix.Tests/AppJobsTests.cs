@@ -238,7 +238,9 @@ namespace IxlaNix.Tests
         public void ExtraInformationIsAskedForThePreviousPunchAndBothAreSent()
         {
             Func<string, bool> completed = c => c.Contains("\"EMP01\"") && c.Contains("\"Quantity1\":\"12\"") && c.Contains("\"Flag1\":true") && c.Contains("wall cracked");
+            Func<string, bool> yard = c => c.Contains("\"EMP01\"") && c.Contains("\"Level2Code\":\"J4\"");
             var before = ServiceClocks().Count(completed);
+            var beforeYard = ServiceClocks().Count(yard);
             using (var host = new HostSession())
             {
                 SignInAsJaneWithCosting(host);
@@ -247,8 +249,12 @@ namespace IxlaNix.Tests
                 host.Send("answer Yes");
                 host.WaitFor("Punch Success");
                 host.Send("answer OK", "tap Punch");
-                host.ShowUntil("Please select: Site");
-                host.Send("tap No thanks, please clock out");
+                PickBySearch(host, "Head", "Fit", "T2");
+                host.Send("answer Yes");
+                host.ShowUntil("Info Required");
+                host.Send("back");
+                PickBySearch(host, "Yard", "Sweep");
+                host.Send("answer Yes");
                 var extra = host.ShowUntil("Info Required");
                 Assert.Contains("Bags used", extra);
                 Assert.Contains("[switch switchFlag1: off]", extra);
@@ -259,6 +265,8 @@ namespace IxlaNix.Tests
                 host.Send("type txtQuantity1 12", "toggle switchFlag1", "type txtComment1 wall cracked", "tap Next");
                 host.ShowUntil("[button Punch]");
                 WaitForServiceClock(completed, before);
+                WaitForServiceClock(yard, beforeYard);
+                Assert.Contains("\"Level3Code\":null", ServiceClocks().Where(yard).Last());
                 host.ShowUntil("(bar #FF015E9F)");
             }
         }
@@ -272,7 +280,9 @@ namespace IxlaNix.Tests
                 host.ShowUntil("[button Scan QR code]");
                 host.Send("permission camera deny", "tap Scan QR code");
                 host.WaitFor("Camera access is required - please enable in Settings");
-                host.Send("answer OK", "permission camera allow", "tap Scan QR code");
+                host.Send("answer OK", "permission camera reset", "tap Scan QR code");
+                host.WaitFor("Allow IxlaNix to use the camera?");
+                host.Send("answer Allow");
                 host.ShowUntil("[camera: looking for a QR code]");
                 host.Send("scan hello");
                 host.WaitFor("Error - Invalid QR Code");
@@ -321,8 +331,9 @@ namespace IxlaNix.Tests
         }
 
         [Fact]
-        public void SingleSignOnSignsInAndOut()
+        public void SingleSignOnSignsInAndOutAlsoWithTheSignInServerDown()
         {
+            using (var signIn = new SignInServer())
             using (var host = new HostSession())
             {
                 host.EnterSubdomain("ssoco");
@@ -331,12 +342,25 @@ namespace IxlaNix.Tests
                 host.ShowUntil("[button Logout]");
                 host.Send("tap Logout");
                 Assert.DoesNotContain("[button Punch]", host.ShowUntil("[button Continue]"));
+
+                host.Send("tap Continue");
+                host.WaitFor("[entry txtSubdomain");
+                host.Send("type txtSubdomain ssoco", "tap Next");
+                host.ShowUntil("[button Punch]");
+                host.Send("tap Account");
+                host.ShowUntil("[button Logout]");
+                signIn.Dispose();
+                host.Send("tap Logout");
+                host.WaitFor("Error loading discovery document");
+                host.Send("answer OK");
+                Assert.DoesNotContain("[button Punch]", host.ShowUntil("[button Continue]"));
             }
         }
 
         [Fact]
         public void SingleSignOnRefusesAUserTheCompanyDoesNotKnow()
         {
+            using (new SignInServer())
             using (var host = new HostSession())
             {
                 host.EnterSubdomain("ssonew");

@@ -116,4 +116,26 @@ namespace IxlaNix.Tests
                 try { Directory.Delete(DataFolder, true); } catch (Exception) { }
         }
     }
+
+    /// <summary>The sign-in stand-in (SIGNIN_SERVER, on SIGNIN_PORT) for a test that signs in through it.</summary>
+    public sealed class SignInServer : IDisposable
+    {
+        private readonly Process _process;
+
+        public SignInServer()
+        {
+            var server = Environment.GetEnvironmentVariable("SIGNIN_SERVER")
+                ?? throw new InvalidOperationException("SIGNIN_SERVER is unset: run the tests with bash stubs/run.sh test");
+            _process = Process.Start(new ProcessStartInfo("node", server) { RedirectStandardOutput = true, UseShellExecute = false });
+            if (_process.StandardOutput.ReadLine()?.StartsWith("[sign-in]") != true)
+                throw new InvalidOperationException("the sign-in server did not start");
+        }
+
+        public void Dispose()
+        {
+            if (_process.HasExited) return;
+            _process.Kill(true);
+            _process.WaitForExit();
+        }
+    }
 }
