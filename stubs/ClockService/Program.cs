@@ -26,6 +26,8 @@ var jsonSettings = new JsonSerializerSettings
 var companies = JsonConvert.DeserializeObject<Dictionary<string, Company>>(
     File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "companies.json")), jsonSettings);
 companies = new Dictionary<string, Company>(companies, StringComparer.OrdinalIgnoreCase);
+foreach (var sso in companies.Values.Select(c => c.Sso).Where(s => s != null))
+    sso.Authority = Environment.GetEnvironmentVariable("CLOCKSERVICE_SIGNIN_AUTHORITY") ?? sso.Authority;
 var dataFolder = Environment.GetEnvironmentVariable("CLOCKSERVICE_DATA") ?? Path.Combine(AppContext.BaseDirectory, "data");
 Directory.CreateDirectory(dataFolder);
 var tokens = new Tokens(Path.Combine(dataFolder, "tokens.json"));
@@ -49,7 +51,7 @@ app.MapPost("/service/{method}", async (string method, HttpRequest request) =>
         case "GetSSOLoginSkinSetting":
             {
                 companies.TryGetValue(envelope.subdomain?.Trim() ?? string.Empty, out var company);
-                Answer("GetSSOLoginSkinSettingResult", company?.SignIn());
+                Answer("GetSSOLoginSkinSettingResult", company?.Sso);
                 break;
             }
         case "GetClockSettings":
@@ -139,7 +141,7 @@ async Task<AuthenticationResponse> Authenticate(PostData postData)
         return result;
     }
     var employee = company.Find(credentials.Username);
-    var signedIn = employee != null && (credentials.IsSSO ? await SignedInBySso(company.SignIn(), credentials) : employee.Password == credentials.Password);
+    var signedIn = employee != null && (credentials.IsSSO ? await SignedInBySso(company.Sso, credentials) : employee.Password == credentials.Password);
     if (!signedIn)
     {
         result.Log.Messages.Add(new Message { Level = "Error", Description = "Invalid username or password" });
@@ -212,14 +214,6 @@ class Company
     public ClockSettingsResponse ClockSettings { get; set; } = new();
     public JobMatrixResponse JobMatrix { get; set; }
     public LoginSkinSetting Sso { get; set; }
-
-    /// <summary>The company's sign-in setting, pointed at CLOCKSERVICE_SIGNIN_AUTHORITY where that is set.</summary>
-    public LoginSkinSetting SignIn()
-    {
-        if (Sso != null)
-            Sso.Authority = Environment.GetEnvironmentVariable("CLOCKSERVICE_SIGNIN_AUTHORITY") ?? Sso.Authority;
-        return Sso;
-    }
 
     public EmployeeLogin Find(string username) =>
         Employees.FirstOrDefault(e => string.Equals(e.Username, username?.Trim(), StringComparison.OrdinalIgnoreCase));
