@@ -172,7 +172,7 @@ namespace IxlaNix
                             // The matrix is refreshed only when it is older than 16 hours. If
                             // there is no header row, or LastUpdated is null, no refresh happens
                             // here.
-                            if (headers.LastUpdated.Value < DateTime.Now.AddHours(-16))
+                            if (headers.LastUpdated.Value < DateTime.Now.AddHours(-Constants.JobCostingAutoRefreshCheckHours))
                             {
                                 var message = "Updating " + Strings.CostingName.ToLower() + " information please leave app open";
 
@@ -474,7 +474,7 @@ namespace IxlaNix
                     var listViewModel = new ListViewModel();
                     // Properties are read by name through reflection as Level1Code to Level4Code.
                     // Renaming those members breaks this loop without any compile error.
-                    for (int i = 1; i <= 4; i++)
+                    for (int i = 1; i <= Constants.JobCostingLevels; i++)
                     {
                         var format = JobCostingUtils.GetPropValue(jobMatrixDatabaseHeaderItemSettings, string.Format("Level{0}List", i));
                         var code = JobCostingUtils.GetPropValue(clockDatabaseItem, string.Format("Level{0}Code", i));
@@ -618,7 +618,7 @@ namespace IxlaNix
             {
                 // This was selected for previously code, just fill in the matrix values
                 var clockDatabaseItemPrevious = await Database.GetItemAsync((int)SelectedPreviousCode);
-                for (int i = 1; i <= 4; i++)
+                for (int i = 1; i <= Constants.JobCostingLevels; i++)
                 {
                     var code = string.Format("Level{0}Code", i);
                     var description = string.Format("Level{0}Description", i);

@@ -42,19 +42,19 @@ namespace IxlaNix
                 // MyType selects the filter: 1 today, 2 GetItemsAsync, 3 all, 4 failed. Any other
                 // value leaves the list null, so OrderByDescending throws and the alert is shown
                 // instead.
-                if (MyType == 1)
+                if (MyType == ClockListType.Today)
                 {
                     punchLogItems = await App.Database.GetItemsTodayAsync();
                 }
-                else if (MyType == 2)
+                else if (MyType == ClockListType.Last5Days)
                 {
                     punchLogItems = await App.Database.GetItemsAsync();
                 }
-                else if (MyType == 3)
+                else if (MyType == ClockListType.All)
                 {
                     punchLogItems = await App.Database.GetAllItemsAsync();
                 }
-                else if (MyType == 4)
+                else if (MyType == ClockListType.Failures)
                 {
                     punchLogItems = await App.Database.GetItemsFailedAsync();
                 }

@@ -125,7 +125,7 @@ namespace IxlaNix
                     // Refreshes are refused if the last update was under 2 minutes ago. For
                     // example, with LastUpdated at 10:00, a tap at 10:01 is refused and a tap at
                     // 10:03 goes ahead.
-                    if (_header.LastUpdated > DateTime.Now.AddMinutes(-2))
+                    if (_header.LastUpdated > DateTime.Now.AddMinutes(-Constants.JobCostingRefreshCheckMins))
                     {
                         await DisplayAlert(Strings.CostingName, Strings.CostingName + " information was updated within last 2 minutes", Strings.OK);
                         ShowHideRefreshButton();
@@ -182,7 +182,7 @@ namespace IxlaNix
                     var viewModel = new ListViewModel();
                     // viewModel keeps the ID, Format, Code and Description of the last level that
                     // has a code. Only PreviousSelected gathers every level.
-                    for (int i = 1; i <= 4; i++)
+                    for (int i = 1; i <= Constants.JobCostingLevels; i++)
                     {
                         var levelListFormnat = JobCostingUtils.GetPropValue(_header, string.Format("Level{0}List", i));
 
@@ -236,7 +236,7 @@ namespace IxlaNix
         {
             var result = new List<ListViewModel>();
 
-            if (_currentLevel > 4)
+            if (_currentLevel > Constants.JobCostingLevels)
             {
                 return result;
             }
@@ -384,7 +384,7 @@ namespace IxlaNix
 
         private void ResetClockitemSelectedCodes()
         {
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= Constants.JobCostingLevels; i++)
             {
                 JobCostingUtils.SetPropValue(_clockDatabaseItem, string.Format("Level{0}Code", i), null);
                 JobCostingUtils.SetPropValue(_clockDatabaseItem, string.Format("Level{0}Description", i), null);
@@ -398,7 +398,7 @@ namespace IxlaNix
         private List<ListViewModel> GetSelectedCodes()
         {
             var model = new List<ListViewModel>();
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= Constants.JobCostingLevels; i++)
             {
                 var code = JobCostingUtils.GetPropValue(_clockDatabaseItem, string.Format("Level{0}Code", i));
                 var description = JobCostingUtils.GetPropValue(_clockDatabaseItem, string.Format("Level{0}Description", i));
@@ -474,7 +474,7 @@ namespace IxlaNix
             {
                 // Copies all four levels from the stored punch, including empty ones, so nothing
                 // is left over from a walk that was partly done.
-                for (int i = 1; i <= 4; i++)
+                for (int i = 1; i <= Constants.JobCostingLevels; i++)
                 {
                     var previousClocking = await App.Database.GetItemAsync(previousSelectedItem.ID);
 

@@ -129,7 +129,7 @@ namespace IxlaNix
                                 // Costing data counts as stale once it is more than 16 hours old:
                                 // at 09:00 anything last updated before 17:00 the previous day
                                 // raises the toast.
-                                if(matrix.LastUpdated.Value < DateTime.Now.AddHours(-16))
+                                if(matrix.LastUpdated.Value < DateTime.Now.AddHours(-Constants.JobCostingAutoRefreshCheckHours))
                                 {
                                     Device.BeginInvokeOnMainThread(() =>
                                     {

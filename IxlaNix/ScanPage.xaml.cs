@@ -36,7 +36,7 @@ namespace IxlaNix
                 UseFrontCameraIfAvailable = false,
                 AutoRotate = false,
                 TryHarder = true,
-                DelayBetweenContinuousScans = 3000,
+                DelayBetweenContinuousScans = Constants.DelayBetweenContinuousScans,
                 CameraResolutionSelector = (availableResolutions) =>
                 {
                     // A null or empty list can't go to FindHighestResolution, which calls First();
@@ -166,7 +166,7 @@ namespace IxlaNix
                     DialogService.HideLoading();
                     // Waits 2 seconds before re-arming so the same code held in front of the
                     // camera is not punched again at once.
-                    await Task.Delay(2000);
+                    await Task.Delay(Constants.ScanWait);
                     zxing.IsAnalyzing = true;
                     _allowScanning = true;
                     // SaveItemAsync is expected to report one affected row; any other count counts
@@ -182,7 +182,7 @@ namespace IxlaNix
             else
             {
                 // Same 2-second pause after a declined punch before scanning resumes.
-                await Task.Delay(2000);
+                await Task.Delay(Constants.ScanWait);
                 zxing.IsAnalyzing = true;
                 _allowScanning = true;
             }
