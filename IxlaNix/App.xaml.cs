@@ -276,7 +276,7 @@ namespace IxlaNix
 
                     if (page is ScanPage)
                     {
-                        await UpdateTitle((ScanPage)page);
+                        await UpdateTitle(page);
                     }
                 }
             }

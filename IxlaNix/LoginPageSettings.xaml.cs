@@ -53,7 +53,7 @@ namespace IxlaNix
             // The helper runs first, so setup is marked complete and credentials are saved only
             // after the job data has downloaded; on failure nothing is saved and the page stays
             // open.
-            if (await helper.SaveJobMatrixData((bool)security.EnableJobCosting, true))
+            if (await helper.SaveJobMatrixData(security.EnableJobCosting, true))
             {
                 security.IsSetupComplete = true;               
                 await AccountService.SaveCredentials(security);

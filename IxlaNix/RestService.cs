@@ -80,7 +80,7 @@ namespace IxlaNix
                 // Errors never throw to the caller; they come back as ExceptionThrown with a
                 // timestamped message.
                 response.ExceptionThrown = true;
-                response.Message = string.Format("{0:dd/MM/yyyy HH:mm:ss}   {1}", DateTime.Now, ex.Message.ToString());
+                response.Message = string.Format("{0:dd/MM/yyyy HH:mm:ss}   {1}", DateTime.Now, ex.Message);
             }
 
             return response;

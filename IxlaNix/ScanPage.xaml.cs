@@ -77,10 +77,8 @@ namespace IxlaNix
             //Stop analyzing while dialog and processes are running
             zxing.IsAnalyzing = false;
 
-            var credentials = await AccountService.RetrieveCredentials();
-            // Assigned implicitly from the retrieved credentials; ConfirmationText is read from
-            // this value below.
-            SecurityLocal security = credentials;
+            // ConfirmationText is read from these credentials below.
+            SecurityLocal security = await AccountService.RetrieveCredentials();
 
             //Play success or failure sound
             QrCodeHelper.PlaySound();
