@@ -291,13 +291,13 @@ namespace IxlaNix
             bool ignore = false;
             try
             {
-                var iOSVersion = CrossDeviceInfo.Current.Version;
+                var osVersion = CrossDeviceInfo.Current.Version;
                 var appVersion = CrossDeviceInfo.Current.AppVersion;
                 var security = await AccountService.RetrieveCredentials();
                 // Each upload is labelled with the app version, OS version, local ID and retry
                 // count, so the server side can trace individual attempts.
                 var importLabel = string.Format("{0} [App:{1}, OS:{2}, ID:{3}, Retry:{4}]"
-                    , security.ImportLabel, appVersion, iOSVersion, clockDatabaseItem.ID, clockDatabaseItem.Retries);
+                    , security.ImportLabel, appVersion, osVersion, clockDatabaseItem.ID, clockDatabaseItem.Retries);
 
                 // Only hours and minutes are sent; seconds are dropped. For example, 14:37:52
                 // becomes Time = 14*60+37 = 877 minutes after midnight on CreatedDate.Date.

@@ -69,7 +69,7 @@ namespace IxlaNix
                 await GetLevelCodes(true);
                 await GetPreviousSelectedCodes();
 
-                await JostCostingMatrixLastUpdated();
+                await JobCostingMatrixLastUpdated();
             }
             catch (Exception)
             {
@@ -88,7 +88,7 @@ namespace IxlaNix
         /// Reloads the header rather than using _header, because a refresh may have just rewritten
         /// it.
         /// </summary>
-        private async Task JostCostingMatrixLastUpdated()
+        private async Task JobCostingMatrixLastUpdated()
         {
             await UpdateHeader();
 
@@ -151,7 +151,7 @@ namespace IxlaNix
                 });
             }
 
-            await JostCostingMatrixLastUpdated();
+            await JobCostingMatrixLastUpdated();
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace IxlaNix
                     // has a code. Only PreviousSelected gathers every level.
                     for (int i = 1; i <= Constants.JobCostingLevels; i++)
                     {
-                        var levelListFormnat = JobCostingUtils.GetPropValue(_header, string.Format("Level{0}List", i));
+                        var levelListFormat = JobCostingUtils.GetPropValue(_header, string.Format("Level{0}List", i));
 
                         var itemCode = JobCostingUtils.GetPropValue(item, string.Format("Level{0}Code", i));
                         var itemDescription = JobCostingUtils.GetPropValue(item, string.Format("Level{0}Description", i));
@@ -192,7 +192,7 @@ namespace IxlaNix
                         if (!string.IsNullOrEmpty(itemCode))
                         {
                             viewModel.ID = item.ID;
-                            viewModel.Format = levelListFormnat;
+                            viewModel.Format = levelListFormat;
                             viewModel.Code = itemCode;
                             viewModel.Description = itemDescription;
                             viewModel.PreviousSelected += string.Format("{0}  |  ", viewModel.Display);
@@ -512,10 +512,10 @@ namespace IxlaNix
                 }
             }
 
-            var clockgResultDatabase = await App.Database.SaveItemAsync(_clockDatabaseItem);
+            var clockResultDatabase = await App.Database.SaveItemAsync(_clockDatabaseItem);
             // Any result other than 1 row written counts as a failed save. The page stays open so
             // the user can try again.
-            if (clockgResultDatabase != 1)
+            if (clockResultDatabase != 1)
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {

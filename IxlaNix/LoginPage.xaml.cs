@@ -47,9 +47,9 @@ namespace IxlaNix
             BindingContext = loginViewModel;
 
             ToolbarItems.Clear();
-            var cancelToolbarItem = new ToolbarItem { Text = "Next" };
-            cancelToolbarItem.Clicked += OnLoginButtonClicked;
-            ToolbarItems.Add(cancelToolbarItem);
+            var nextToolbarItem = new ToolbarItem { Text = "Next" };
+            nextToolbarItem.Clicked += OnLoginButtonClicked;
+            ToolbarItems.Add(nextToolbarItem);
 
             LogoutButton.IsVisible = securityLocal.IsAuthenticated && securityLocal.IsSetupComplete
                 && securityLocal.IsSSO;
